@@ -49,13 +49,12 @@ public class Movement : MonoBehaviour
     void Update()
     {
 
-        scorekontroller();
-
         speed = speed + V * Time.smoothDeltaTime;
        
          GameObject.FindGameObjectWithTag ("Player").transform.Translate (Vector3.forward * speed * Time.smoothDeltaTime);
 
         AddScore();
+        scorekontroller();
 
 
 
