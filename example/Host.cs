@@ -86,8 +86,8 @@ public static class Host
         movement.LeftUIButton = new RectTransform { rect = new Rect(0, 0, 300, 300) };
         movement.RightUIButton = new RectTransform { rect = new Rect(780, 0, 300, 300) };
         CollisionDetect detect = player.AddComponent<CollisionDetect>();
-        detect.a1 = movement;
-        detect.a3 = player;
+        detect.movement = movement;
+        detect.player = player;
         GameObject camera = new GameObject("Main Camera");
         camera.transform.position = new Vector3(0, 5, -8);
         camera.AddComponent<PlayerFollow>().PlayerTransform = player.transform;

@@ -5,18 +5,18 @@ using UnityEngine.SceneManagement;
 public class CollisionDetect : MonoBehaviour
 {
 
-    public Movement a1;
+    public Movement movement;
 
     List<GameObject> activeTiles;
-    public GameObject a3;
+    public GameObject player;
 
     // Start is called before the first frame update
     void Start()
     {
 
         activeTiles = new List<GameObject>();
-        a3.SetActive(true);
-        a3.transform.position = new Vector3(0f, 1.82f, 0);
+        player.SetActive(true);
+        player.transform.position = new Vector3(0f, 1.82f, 0);
     }
 
 
@@ -25,10 +25,10 @@ public class CollisionDetect : MonoBehaviour
 
         if (collisionInfo.collider.tag == "engel")
         {
-            a3.SetActive(false);
+            player.SetActive(false);
             SceneManager.LoadScene(3);
-            a3.transform.position = new Vector3(0f, 1.82f, 0);
-            a1.enabled = false;
+            player.transform.position = new Vector3(0f, 1.82f, 0);
+            movement.enabled = false;
 
             if (activeTiles.Count > 0)
             {
@@ -40,10 +40,10 @@ public class CollisionDetect : MonoBehaviour
 
         else if (collisionInfo.collider.tag == "lav")
         {
-            a3.SetActive(false);
+            player.SetActive(false);
             SceneManager.LoadScene(4);
-            a3.transform.position = new Vector3(0f, 1.82f, 0);
-            a1.enabled = false;
+            player.transform.position = new Vector3(0f, 1.82f, 0);
+            movement.enabled = false;
 
             if (activeTiles.Count > 0)
             {
