@@ -16,7 +16,7 @@ public class Movement : MonoBehaviour
 
 
 
-    private float V = 0.01f;
+    private float acceleration = 0.01f;
     private float donmeSpeed = 4.3f;
 
     void UpdateRects()
@@ -49,7 +49,7 @@ public class Movement : MonoBehaviour
     void Update()
     {
 
-        speed = speed + V * Time.smoothDeltaTime;
+        speed = speed + acceleration * Time.smoothDeltaTime;
        
          GameObject.FindGameObjectWithTag ("Player").transform.Translate (Vector3.forward * speed * Time.smoothDeltaTime);
 
