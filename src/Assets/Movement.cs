@@ -89,9 +89,7 @@ public class Movement : MonoBehaviour
         Vector3[] corners = new Vector3[4];
         UIelement.GetWorldCorners(corners);
 
-        Rect rect = new Rect(corners[0].x, corners[0].y, corners[2].x - corners[0].x, corners[2].y - corners[0].y);
-
-        return rect;
+        return new Rect(corners[0].x, corners[0].y, corners[2].x - corners[0].x, corners[2].y - corners[0].y);
     }
 
     public void Left()
