@@ -1,10 +1,10 @@
-// Plays the game's jobs through the host, one test a job.
+// Plays the game through the host.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
     static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
     static Vector3 At(string name) => GameObject.Find(name).transform.position;
